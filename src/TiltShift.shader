@@ -9,27 +9,22 @@ Shader "Hidden/Custom/TiltShift" {
 	float4 Blur( float2 uv) { return SAMPLE_TEXTURE2D( _BlurTex, sampler_BlurTex, uv); }
 	float4 Frag( VaryingsDefault i) : SV_Target {
 		float4 p = _Parameter;
-		float2 uv = i.texcoord, d = exp2( p.x) / _ScreenParams.xy, e = float2( d.x, -d.y);
-		// each layer takes over where the mask reaches it
-		float mask = saturate( pow( abs( uv.y * 2 - 1), p.z) * p.w * p.y - p.x);
-#if FASTMODE
+		float2 uv = i.texcoord, d = exp2( p.x) / _ScreenParams.xy;
 		float4 blur = Blur( uv);
-#else
-		float4 blur = ( Blur( uv + d) + Blur( uv - d) + Blur( uv + e) + Blur( uv - e)) / 4;
+#if !FASTMODE
+		blur = ( blur + Blur( uv + d) + Blur( uv - d)) / 3;
 #endif
 #if DEBUG
 		blur.r = 1;
 #endif
-		return lerp( SAMPLE_TEXTURE2D( _MainTex, sampler_MainTex, uv), blur, mask);
+		return lerp( SAMPLE_TEXTURE2D( _MainTex, sampler_MainTex, uv), blur, saturate( pow( abs( uv.y * 2 - 1), p.z) * p.w * p.y - p.x));
 	}
 	ENDHLSL
-	SubShader {
+	SubShader { Pass {
 		Cull Off ZWrite Off ZTest Always
-		Pass {
-			HLSLPROGRAM
-			#pragma vertex VertDefault
-			#pragma fragment Frag
-			ENDHLSL
-		}
-	}
+		HLSLPROGRAM
+		#pragma vertex VertDefault
+		#pragma fragment Frag
+		ENDHLSL
+	}}
 }
